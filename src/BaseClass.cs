@@ -44,6 +44,11 @@ public class BaseClass : MonoBehaviour {
         villagers = 25;
         believers = 15;
         day = 1;
+        LOSE = false;
+        unlockedRunes = new bool[8];
+        leftEquipped = new int[4];
+        rightEquipped = new int[4];
+        currentLeftRune = currentRightRune = 0;
     }
     void Start () {
         is_night = false;
