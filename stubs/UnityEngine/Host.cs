@@ -35,7 +35,7 @@ namespace UnityEngine
     /// </summary>
     public static class Host
     {
-        public const float deltaTime = 0.1f;
+        const float deltaTime = 0.1f;
 
         sealed class Routine
         {
