@@ -11,10 +11,11 @@ Console.Write(Scenes.Screen());
 string line;
 while (!Host.Quitting && (line = Console.ReadLine()) != null)
 {
-    if (line.Trim() == "")
+    line = line.Trim();
+    if (line == "")
         continue;
-    Console.WriteLine("> " + line.Trim());
+    Console.WriteLine("> " + line);
     if (!Scenes.Command(line))
-        Console.WriteLine("Nothing called \"" + line.Trim() + "\" can be clicked now.");
+        Console.WriteLine("Nothing called \"" + line + "\" can be clicked now.");
     Console.Write(Host.Quitting ? "The game has quit.\n" : Scenes.Screen());
 }

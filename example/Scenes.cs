@@ -149,16 +149,11 @@ public static class Scenes
     /// </summary>
     public static bool Click(string name)
     {
-        foreach (GameObject obj in Host.Objects)
-        {
-            Button button = obj.GetComponent<Button>();
-            if (obj.name == name && button != null && button.IsActive() && button.interactable)
-            {
-                button.onClick.Invoke();
-                return true;
-            }
-        }
-        return false;
+        Button button = GameObject.Find(name)?.GetComponent<Button>();
+        if (button == null || !button.IsActive() || !button.interactable)
+            return false;
+        button.onClick.Invoke();
+        return true;
     }
 
     /// <summary>
