@@ -253,13 +253,13 @@ public class BaseClass : MonoBehaviour {
 	//1 - ScarletDustStormEvent; 2 - Blizzard; 3 - Hunger; 4 - Earthquake; 5 - Heretics; 6 - Demons 7 - Vamp, 8 - locust
     private bool isPassive(int x)
     {
-        // True when x is in any of the eight equipped slots and equals neither currentLeftRune nor
-        // currentRightRune.
+        // True when a rune with id x is in any of the eight equipped slots and neither active rune
+        // has id x. Ids are read as in CastCycle, one slot past the equipped value.
         for (int i = 0; i < 4; i++)
         {
-            if (leftEquipped[i]==x || rightEquipped[i]==x)
+            if (RuneClass.runeId[leftEquipped[i] + 1]==x || RuneClass.runeId[rightEquipped[i] + 1]==x)
             {
-                if (x != currentLeftRune && x != currentRightRune) return true;
+                if (x != RuneClass.runeId[leftEquipped[currentLeftRune] + 1] && x != RuneClass.runeId[rightEquipped[currentRightRune] + 1]) return true;
             }
         }
 

@@ -183,6 +183,17 @@ public class JobTests
         Assert.False(BaseClass.LOSE || Shown("LosePanel"));
         Scenes.Command("Cast");
         Assert.True(BaseClass.LOSE && Shown("LosePanel"));
+
+        Load("DemoScene");
+        BaseClass.day = 6;
+        Scenes.Command("Shop");
+        Scenes.Command("Buy2");
+        Scenes.Command("Rune2");
+        Scenes.Command("Slot2");
+        Scenes.Command("Shop");
+        Part<BlizzardStormEvent>("Blizzard").Generate();
+        Scenes.Command("Cast");
+        Assert.Equal(25 + 2 - 1, BaseClass.villagers);
     }
 
     [Fact]
