@@ -30,7 +30,7 @@ public class OpenedMenuScript : MonoBehaviour
     void Start()
     {
         previous = 0;
-        currentRuneSelect = 0;
+        currentRuneSelect = -1;
     }
 
     /// <summary>
