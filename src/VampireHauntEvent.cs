@@ -57,8 +57,13 @@ public class VampireHauntEvent : MonoBehaviour {
 		}
 		Debug.Log (transVill);
 		// koef 0 sets sustain to 0, and the event ends without the believer that DecreaseSustain
-		// grants.
+		// grants, its particles hidden as there.
 		sustain = transVill * koef;
+		if (sustain == 0) {
+			particles [0].gameObject.SetActive (false);
+			particles [1].gameObject.SetActive (false);
+			particles [2].gameObject.SetActive (false);
+		}
 		RuneUI.eventsStrings [3] = "Vampires went on rampage and bit and icreased their numbers!";
 	}
 }
