@@ -69,12 +69,9 @@ public class BaseClass : MonoBehaviour {
 		for (int I = 0; I < 5; I++)
 			RuneUI.eventsStrings [I] = string.Empty;
 
-		// runeId is read one slot past the equipped value, while level uses the value itself:
-		// equipped 2 gives runeId[3] and level[2].
+		// runeId is read one slot past the equipped value: equipped 2 gives runeId[3].
 		int a_leftRuneId = RuneClass.runeId [leftEquipped [currentLeftRune] + 1];
-		int a_leftRuneLevel = RuneClass.level [leftEquipped [currentLeftRune]];
 		int a_rightRuneId = RuneClass.runeId [rightEquipped [currentRightRune] + 1];
-		int a_rightRuneLevel = RuneClass.level [rightEquipped [currentRightRune]];
 
 
 		//if anti scalet dust rune is active, decrease sustain value
@@ -112,8 +109,7 @@ public class BaseClass : MonoBehaviour {
         if (a_leftRuneId == 7 || a_rightRuneId == 7)
         {
             // Integer math. At level 2 with sustain 10: max(3, 10*25*2/100 = 5) = 5.
-            int temp = Mathf.Max(RuneClass.level[7] + 1, (VampireHauntEvent.sustain * 25 * RuneClass.level[7] / 100));  // we take the biggest value of 25% of vampire or level bonus of the rune;
-            vampire.DecreaseSustain(temp);
+            vampire.DecreaseSustain(Mathf.Max(RuneClass.level[7] + 1, (VampireHauntEvent.sustain * 25 * RuneClass.level[7] / 100)));  // we take the biggest value of 25% of vampire or level bonus of the rune;
         }
         if (a_leftRuneId == 8 || a_rightRuneId == 8)
         {
