@@ -61,9 +61,9 @@ public class BaseClass : MonoBehaviour {
 	public IEnumerator CastCycle() {
 		// An active button gets interactable = false, so the player cannot cast again until the
 		// cycle flips it back.
-		rightRune.GetComponent<Button> ().interactable = !rightRune.IsActive (); 
-		leftRune.GetComponent<Button> ().interactable = !leftRune.IsActive (); 
-		cast.GetComponent<Button> ().interactable = !cast.IsActive (); 
+		rightRune.interactable = !rightRune.IsActive (); 
+		leftRune.interactable = !leftRune.IsActive (); 
+		cast.interactable = !cast.IsActive (); 
 
 		//CLEAR EVENT BOX
 		for (int I = 0; I < 5; I++)
@@ -223,9 +223,9 @@ public class BaseClass : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.5f);  
 		//reset buttons
-		rightRune.GetComponent<Button> ().interactable = !rightRune.GetComponent<Button> ().interactable; 
-		leftRune.GetComponent<Button> ().interactable = !leftRune.GetComponent<Button> ().interactable; 
-		cast.GetComponent<Button> ().interactable = !cast.GetComponent<Button> ().interactable; 
+		rightRune.interactable = !rightRune.interactable; 
+		leftRune.interactable = !leftRune.interactable; 
+		cast.interactable = !cast.interactable; 
 
         Color col1 = new Color32(0xFF, 0xE8, 0xD5, 0xFF);
         Color col2 = new Color32(0x4A, 0x4A, 0x56, 0xFF);

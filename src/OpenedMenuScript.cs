@@ -85,7 +85,7 @@ public class OpenedMenuScript : MonoBehaviour
                 Debug.Log("should update spell 1");
                 // The slot shows the same sprite as the rune's picker button, so the picker art
                 // doubles as the equipped icon.
-                selectPos[0].GetComponent<Button>().image.sprite = RunesSelect[currentRuneSelect].GetComponent<Button>().GetComponent<Image>().sprite;
+                selectPos[0].image.sprite = RunesSelect[currentRuneSelect].GetComponent<Image>().sprite;
                 BaseClass.leftEquipped[0] = currentRuneSelect;
                 Debug.Log("wtf:" + BaseClass.leftEquipped[0]);
                 // The selection is cleared, so each pick equips only one slot.

@@ -294,11 +294,11 @@ public class RuneClass : MonoBehaviour
             // and this is the only thing stopping overspending or going past the max level.
             if (purchasePrice[i + 1] > BaseClass.piety || level[i + 1] >= 2)
             {
-                buyButtons[i].GetComponent<Button>().interactable = false;
+                buyButtons[i].interactable = false;
             }
             else
             {
-                buyButtons[i].GetComponent<Button>().interactable = true;
+                buyButtons[i].interactable = true;
             }
         }
     }
