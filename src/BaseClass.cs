@@ -227,18 +227,18 @@ public class BaseClass : MonoBehaviour {
 		leftRune.interactable = !leftRune.interactable; 
 		cast.interactable = !cast.interactable; 
 
-        Color col1 = new Color32(0xFF, 0xE8, 0xD5, 0xFF);
-        Color col2 = new Color32(0x4A, 0x4A, 0x56, 0xFF);
+        Color dayColor = new Color32(0xFF, 0xE8, 0xD5, 0xFF);
+        Color nightColor = new Color32(0x4A, 0x4A, 0x56, 0xFF);
              // t runs from 0 to 1 and back every 6 seconds. At Time.time 4.5, PingPong gives 1.5,
              // so t = 0.5.
              float t = Mathf.PingPong(Time.time, 3.0f) / 3;
 		// Day and night lighting alternate on each completed cycle.
 		if (!is_night) {
-			GameObject.Find ("_SceneLight").GetComponent<Light> ().color = Color.Lerp (col1, col2, t);
+			GameObject.Find ("_SceneLight").GetComponent<Light> ().color = Color.Lerp (dayColor, nightColor, t);
 			GameObject.Find ("_SceneLight").GetComponent<Light> ().intensity = 1.5f;
 			is_night = true;
 		} else {
-			GameObject.Find ("_SceneLight").GetComponent<Light> ().color = Color.Lerp (col2, col1, t);
+			GameObject.Find ("_SceneLight").GetComponent<Light> ().color = Color.Lerp (nightColor, dayColor, t);
 			GameObject.Find ("_SceneLight").GetComponent<Light> ().intensity = 4;
 			is_night = false;
 		}
