@@ -22,7 +22,7 @@ public class DemonEvent : MonoBehaviour {
 		sustain++;
 		int particleChoice = (int)(Random.Range (0f, 2.9f));
         RuneUI.eventsStrings[0] = information[(int)(Random.Range(0f, 1.9f))];
-        particles [particleChoice].gameObject.SetActive (true);
+        particles [particleChoice].SetActive (true);
 
 	}
 

@@ -10,7 +10,7 @@ public class HereticsOfArcaEvent : MonoBehaviour {
 
     void Start () {
 		sustain = 0;
-		particle.gameObject.SetActive (false);
+		particle.SetActive (false);
 	}
 
 	/// <summary>
@@ -18,7 +18,7 @@ public class HereticsOfArcaEvent : MonoBehaviour {
 	/// </summary>
 	public void Generate(int heretic){
 		sustain+= heretic;
-		particle.gameObject.SetActive (true);
+		particle.SetActive (true);
         RuneUI.eventsStrings[0] = information[(int)(Random.Range(0f, 1.9f))];
         Debug.Log (sustain.ToString ());
 	}
@@ -28,7 +28,7 @@ public class HereticsOfArcaEvent : MonoBehaviour {
 			sustain -= sustainVal;
 			if (sustain <= 0) {
 				BaseClass.RemoveBeliever (-1);
-				particle.gameObject.SetActive (false);
+				particle.SetActive (false);
 				sustain = 0;
 			}
 		}

@@ -8,7 +8,7 @@ public class HungerEvent : MonoBehaviour {
                                             "The devastating desert is here. The prays of Tut'Nubas." };
     void Start () {
 		sustain = 0;
-		particle.gameObject.SetActive (false);
+		particle.SetActive (false);
 	}
 
 	/// <summary>
@@ -16,7 +16,7 @@ public class HungerEvent : MonoBehaviour {
 	/// </summary>
 	public void Generate(){
 		sustain = 1;
-		particle.gameObject.SetActive (true);
+		particle.SetActive (true);
         RuneUI.eventsStrings[0] = information[(int)(Random.Range(0f, 2.9f))];
         Debug.Log (sustain.ToString ());
 	}
@@ -28,7 +28,7 @@ public class HungerEvent : MonoBehaviour {
 			if (sustain <= 0) {
 				// Ending the hunger grants three believers.
 				BaseClass.RemoveBeliever (-3);
-				particle.gameObject.SetActive (false);
+				particle.SetActive (false);
 				sustain = 0;
 			}
 		}

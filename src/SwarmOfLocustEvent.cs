@@ -12,7 +12,7 @@ public class SwarmOfLocustEvent : MonoBehaviour {
     void Start () {
         destructDays = 5;
 		sustain = 0;
-		particle.gameObject.SetActive (false);
+		particle.SetActive (false);
 	}
 
 	/// <summary>
@@ -22,7 +22,7 @@ public class SwarmOfLocustEvent : MonoBehaviour {
 	public void Generate(){
 		sustain = 2;
         destructDays = 3;
-        particle.gameObject.SetActive (true);
+        particle.SetActive (true);
         RuneUI.eventsStrings[0] = information[(int)(Random.Range(0f, 2.9f))];
         Debug.Log (sustain.ToString ());
 	}
@@ -33,7 +33,7 @@ public class SwarmOfLocustEvent : MonoBehaviour {
 			sustain -= sustainVal;
 			if (sustain <= 0) {
 				BaseClass.RemoveBeliever (-3);
-				particle.gameObject.SetActive (false);
+				particle.SetActive (false);
 				sustain = 0;
 			}
 		}
@@ -47,7 +47,7 @@ public class SwarmOfLocustEvent : MonoBehaviour {
             // reward.
             BaseClass.RemoveVillager(BaseClass.villagers/2);
             sustain = 0;
-            particle.gameObject.SetActive(false);
+            particle.SetActive(false);
         }
 		// Runs on every call, including the final one.
 		BaseClass.RemoveBeliever (1);

@@ -12,9 +12,9 @@ public class VampireHauntEvent : MonoBehaviour {
 		sustain = 0;
 		hunger = 0;
 		transVill = 0;
-		particles [0].gameObject.SetActive (false);
-		particles [1].gameObject.SetActive (false);
-		particles [2].gameObject.SetActive (false);
+		particles [0].SetActive (false);
+		particles [1].SetActive (false);
+		particles [2].SetActive (false);
 	}
 
 	/// <summary>
@@ -27,7 +27,7 @@ public class VampireHauntEvent : MonoBehaviour {
 			sustain = (int)(Random.Range (1.7f, 3.7f));
 		}
 		int particleChoice = (int)(Random.Range (0f, 1.9f));
-		particles [particleChoice].gameObject.SetActive (true);
+		particles [particleChoice].SetActive (true);
         RuneUI.eventsStrings[0] = information[(int)(Random.Range(0f, 1.9f))];
         Debug.Log (sustain.ToString ());
 	}
@@ -39,9 +39,9 @@ public class VampireHauntEvent : MonoBehaviour {
 			if (sustain <= 0) {
 				BaseClass.RemoveBeliever (-1);
 				sustain = 0;
-				particles [0].gameObject.SetActive (false);
-				particles [1].gameObject.SetActive (false);
-				particles [2].gameObject.SetActive (false);				
+				particles [0].SetActive (false);
+				particles [1].SetActive (false);
+				particles [2].SetActive (false);				
 			}
 		}
 	}
@@ -60,9 +60,9 @@ public class VampireHauntEvent : MonoBehaviour {
 		// grants, its particles hidden as there.
 		sustain = transVill * koef;
 		if (sustain == 0) {
-			particles [0].gameObject.SetActive (false);
-			particles [1].gameObject.SetActive (false);
-			particles [2].gameObject.SetActive (false);
+			particles [0].SetActive (false);
+			particles [1].SetActive (false);
+			particles [2].SetActive (false);
 		}
 		RuneUI.eventsStrings [3] = "Vampires went on rampage and bit and icreased their numbers!";
 	}

@@ -33,7 +33,6 @@ namespace UnityEngine
             Host.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
         public bool active => activeSelf;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
