@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class RuneClass : MonoBehaviour
 {
-    public UnityEngine.UI.Button[] buyButtons;
+    public Button[] buyButtons;
     /// <summary>
     /// Static, so ids, levels, names and descriptions are shared by every RuneClass instance and
     /// survive scene loads, while the prices below are per instance.
