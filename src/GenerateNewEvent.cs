@@ -40,7 +40,7 @@ public class GenerateNewEvent : MonoBehaviour {
             // The draw repeats eventNumber times and only the last result is kept.
             for (int i = 0; i < eventNumber; i++)
             {
-                UpdateLevelDiffiulty();
+                UpdateLevelDifficulty();
                 // The integer Range excludes its maximum: difficulty 3 gives 1 or 2, and
                 // difficulty 7 gives 1 to 6.
                 new_event = Random.Range(1, levelDifficulty);
@@ -146,7 +146,7 @@ public class GenerateNewEvent : MonoBehaviour {
     /// Difficulty is the exclusive upper bound for event ids: it rises with the day and reaches 7
     /// from day 15 on.
     /// </summary>
-    private static void UpdateLevelDiffiulty()
+    private static void UpdateLevelDifficulty()
     {
         if (BaseClass.day < 8)
         {
